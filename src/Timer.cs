@@ -1,0 +1,41 @@
+ using UnityEngine;
+ using UnityEngine.UI;
+
+
+public class Timer : MonoBehaviour
+{
+
+    public Text timerText;
+    private int tt;
+    public int p_Time;
+    public int m_Time;
+    public float myTimer = 5f;
+
+    private void Awake()
+    {
+        // Paused time gives zero deltaTime, so the countdown waits until timeScale is raised
+        // elsewhere.
+        Time.timeScale = 0;
+    }
+
+
+    private void Update()
+    {
+        tt++;
+
+        myTimer -= Time.deltaTime;
+        if (myTimer <= 0)
+        {
+            UnityEngine.GameObject.Find("Level").GetComponent<Main>().Lose();
+        }
+        if (tt % 5 == 0)
+        {
+            p_Time = (int)myTimer;
+            string myTime = string.Empty;
+            // For example, 3.47 seconds shows as "3:47".
+            int hundredths = (int)(myTimer % 1 * 100);
+            myTime = p_Time.ToString() + ":" + hundredths.ToString();
+            timerText.text = "Time: " + myTime;
+        }
+    }
+}
