@@ -23,7 +23,7 @@ public class LevelController : MonoBehaviour {
 			foreach (GameObject level in level1){  //Look into level1 and for each game object set this property to true
 				level.active = true;
 
-				if (level.name == "Cube" && level.name == "LevelSpawn")
+				if (level.name == "Cube" || level.name == "LevelSpawn")
 				{    //Use the same position and rotation of the spawn object
 					transform.position = level.transform.position;
 					transform.rotation = level.transform.rotation;
@@ -38,7 +38,7 @@ public class LevelController : MonoBehaviour {
 		if (LevelInfo.level_id == 2) {
 			foreach (GameObject level in level2){
 				level.active = true;
-				if (level.name == "Cube" && level.name == "LevelSpawn")
+				if (level.name == "Cube" || level.name == "LevelSpawn")
 				{    
 					transform.position = level.transform.position;
 					transform.rotation = level.transform.rotation;
@@ -48,7 +48,7 @@ public class LevelController : MonoBehaviour {
 		if (LevelInfo.level_id == 3) {
 			foreach (GameObject level in level3){
 				level.active = true;
-				if (level.name == "Cube" && level.name == "LevelSpawn")
+				if (level.name == "Cube" || level.name == "LevelSpawn")
 				{    
 					transform.position = level.transform.position;
 					transform.rotation = level.transform.rotation;
