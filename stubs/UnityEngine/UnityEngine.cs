@@ -40,7 +40,7 @@ namespace UnityEngine {
 
 		// Calls the method of that name, public or not, on each script of the object.
 		public void SendMessage(string methodName, object value = null) {
-			foreach (Component component in components.ToArray()) {
+			foreach (Component component in components) {
 				MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				if (method != null)
 					method.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
