@@ -57,6 +57,8 @@ public class DirtRot : MonoBehaviour {
 			} else{
 				dirt.SetActive(false);
 			}
+		} else{
+			dirt.SetActive(false);
 		}
 
 		if (transform.eulerAngles.x < MaxAnglexM) {

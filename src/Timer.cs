@@ -34,7 +34,7 @@ public class Timer : MonoBehaviour
             string myTime = string.Empty;
             // For example, 3.47 seconds shows as "3:47".
             int hundredths = (int)(myTimer % 1 * 100);
-            myTime = p_Time.ToString() + ":" + hundredths.ToString();
+            myTime = p_Time.ToString() + ":" + hundredths.ToString("00");
             timerText.text = "Time: " + myTime;
         }
     }

@@ -82,7 +82,7 @@ public class GameTests {
 		Main main = Play(1);
 		Text text = Scene.Get("Timer").GetComponent<Text>();
 		Scene.Frames(5);
-		Assert.Equal("Time: 5:0", text.text);
+		Assert.Equal("Time: 5:00", text.text);
 		main.Pause();
 		Scene.Frames(5);
 		Assert.Equal("Time: 4:90", text.text);
