@@ -6,7 +6,7 @@ public class Timer : MonoBehaviour
 {
 
     public Text timerText;
-    private int tt;
+    private int frameCount;
     public int p_Time;
     public int m_Time;
     public float myTimer = 5f;
@@ -21,14 +21,14 @@ public class Timer : MonoBehaviour
 
     private void Update()
     {
-        tt++;
+        frameCount++;
 
         myTimer -= Time.deltaTime;
         if (myTimer <= 0)
         {
             UnityEngine.GameObject.Find("Level").GetComponent<Main>().Lose();
         }
-        if (tt % 5 == 0)
+        if (frameCount % 5 == 0)
         {
             p_Time = (int)myTimer;
             string myTime = string.Empty;
