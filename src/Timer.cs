@@ -26,15 +26,14 @@ public class Timer : MonoBehaviour
         myTimer -= Time.deltaTime;
         if (myTimer <= 0)
         {
-            UnityEngine.GameObject.Find("Level").GetComponent<Main>().Lose();
+            GameObject.Find("Level").GetComponent<Main>().Lose();
         }
         if (frameCount % 5 == 0)
         {
             p_Time = (int)myTimer;
-            string myTime = string.Empty;
             // For example, 3.47 seconds shows as "3:47".
             int hundredths = (int)(myTimer % 1 * 100);
-            myTime = p_Time.ToString() + ":" + hundredths.ToString("00");
+            string myTime = p_Time.ToString() + ":" + hundredths.ToString("00");
             timerText.text = "Time: " + myTime;
         }
     }
